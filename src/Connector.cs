@@ -10,7 +10,7 @@ namespace connectorMySQL
     /// Wraps one MySqlConnection; every query method uses the connection from the last Connect
     /// call, so Connect must run first or those calls have no connection to use.
     /// </summary>
-    class Connector
+    public class Connector
     {
         public MySqlConnection conn;
         public Connector()
@@ -19,9 +19,7 @@ namespace connectorMySQL
 
         public bool Connect(string user, string password, string db, string HostIP)
         {
-            // Values are placed into the string unescaped, so a ';' inside any argument would
-            // split into another key.
-            string conString = string.Format("userid={0};password={1};database={2};Host={3}", user, password, db, HostIP);
+            string conString = new MySqlConnectionStringBuilder { UserID = user, Password = password, Database = db, Server = HostIP }.ConnectionString;
             // Replaces any earlier connection object without closing it.
             conn = new MySqlConnection(conString);
             try
