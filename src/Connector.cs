@@ -20,7 +20,7 @@ namespace connectorMySQL
         public bool Connect(string user, string password, string db, string HostIP)
         {
             string conString = new MySqlConnectionStringBuilder { UserID = user, Password = password, Database = db, Server = HostIP }.ConnectionString;
-            // Replaces any earlier connection object without closing it.
+            conn?.Close();
             conn = new MySqlConnection(conString);
             try
             {
